@@ -99,7 +99,7 @@ namespace TextBoxEditorControl
                 ShowModifyNumber();
             }
 
-            base.OnKeyDown(e);
+            OnKeyDown(e);
         }
 
         private void txtBoxEditor_KeyPress(object sender, KeyPressEventArgs e)
