@@ -15,15 +15,15 @@ namespace TextBoxEditorControl.Tests
             return (TextBox)editor.Controls[0];
         }
 
-        private static void Raise(object target, Type type, string method, object args)
+        private static void Raise(object target, string method, object args)
         {
-            type.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(target, new object[] { args });
         }
 
         private static void Tab(TextBoxEditor editor)
         {
-            Raise(editor, typeof(TextBoxEditor), "ProcessTabKey", true);
+            Raise(editor, "ProcessTabKey", true);
         }
 
         [Fact]
@@ -61,13 +61,13 @@ namespace TextBoxEditorControl.Tests
             TextBoxEditor editor = new TextBoxEditor();
             TextBox box = Inner(editor);
             box.Text = "12345";
-            Raise(box, typeof(Control), "OnKeyDown", new KeyEventArgs(Keys.Return));
+            Raise(box, "OnKeyDown", new KeyEventArgs(Keys.Return));
             Assert.Equal("12.345", box.Text);
             box.Text = "12345";
             Tab(editor);
             Assert.Equal("12.345", box.Text);
             box.Text = "12345";
-            Raise(box, typeof(Control), "OnLeave", EventArgs.Empty);
+            Raise(box, "OnLeave", EventArgs.Empty);
             Assert.Equal("12.345", box.Text);
         }
 
@@ -78,7 +78,7 @@ namespace TextBoxEditorControl.Tests
             foreach (char key in new[] { 'a', '5', '\b' })
             {
                 KeyPressEventArgs args = new KeyPressEventArgs(key);
-                Raise(box, typeof(Control), "OnKeyPress", args);
+                Raise(box, "OnKeyPress", args);
                 Assert.Equal(key == 'a', args.Handled);
             }
         }
@@ -98,9 +98,9 @@ namespace TextBoxEditorControl.Tests
             editor.KeyPress += delegate { seen += "P"; };
             editor.MouseDoubleClick += delegate { seen += "M"; };
             box.Text = "5";
-            Raise(box, typeof(Control), "OnKeyDown", new KeyEventArgs(Keys.D1));
-            Raise(box, typeof(Control), "OnKeyPress", new KeyPressEventArgs('1'));
-            Raise(box, typeof(Control), "OnMouseDoubleClick",
+            Raise(box, "OnKeyDown", new KeyEventArgs(Keys.D1));
+            Raise(box, "OnKeyPress", new KeyPressEventArgs('1'));
+            Raise(box, "OnMouseDoubleClick",
                 new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
             Assert.Equal("TDPM", seen);
         }
@@ -110,11 +110,11 @@ namespace TextBoxEditorControl.Tests
         {
             TextBoxEditor editor = new TextBoxEditor();
             TextBox box = Inner(editor);
-            Raise(box, typeof(Control), "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Tab));
+            Raise(box, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Tab));
             box.Text = "12345";
             Tab(editor);
             Assert.Equal("12345", box.Text);
-            Raise(box, typeof(Control), "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Tab));
+            Raise(box, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Tab));
             box.Text = "12345";
             Tab(editor);
             Assert.Equal("12.345", box.Text);
