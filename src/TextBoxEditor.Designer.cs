@@ -67,9 +67,7 @@ namespace TextBoxEditorControl
                     return;
                 }
                 string sInput, sOutPut;
-                sInput = "0";
-                sOutPut = "0";
-                sInput = value.ToString().Trim().Replace(".", "");
+                sInput = value.Trim().Replace(".", "");
                 if (sInput == "") return;
                 ModifyNumber(sInput, out sOutPut);
                 txtBoxEditor.Text = sOutPut;

@@ -27,7 +27,6 @@ namespace TextBoxEditorControl
 		/// <param name="inPut">Number.</param>
         public void ModifyNumber(string inPut, out string outPut)
         {
-            string sHeader = "";
             outPut = "";
             try
             {
@@ -56,9 +55,7 @@ namespace TextBoxEditorControl
                 // then "234", stops at i = 1 and prepends "1", giving "1.234.567".
                 for (i = inPut.Length; i >= 3; i -= 3)
                 {
-                    sHeader = inPut.Substring(i - 3, 3);
-                    sHeader = "." + sHeader;
-                    outPut = sHeader + outPut;
+                    outPut = "." + inPut.Substring(i - 3, 3) + outPut;
                 }
                 if (i < 3)
                 {
@@ -123,10 +120,8 @@ namespace TextBoxEditorControl
         private void ShowModifyNumber()
         {
             string sInput, sOutPut;
-            sInput = "0";
-            sOutPut = "0";
             // Dots are stripped first so a grouped value is regrouped from its digits.
-            sInput = txtBoxEditor.Text.ToString().Trim().Replace(".", "");
+            sInput = txtBoxEditor.Text.Trim().Replace(".", "");
             if (sInput == "") return;
             ModifyNumber(sInput, out sOutPut);
             txtBoxEditor.Text = sOutPut;
@@ -168,9 +163,7 @@ namespace TextBoxEditorControl
         private void txtBoxEditor_Leave(object sender, EventArgs e)
         {
             string sInput, sOutPut;
-            sInput = "0";
-            sOutPut = "0";
-            sInput = txtBoxEditor.Text.ToString().Trim().Replace(".", "");
+            sInput = txtBoxEditor.Text.Trim().Replace(".", "");
             if (sInput == "") return;
             ModifyNumber(sInput, out sOutPut);
             txtBoxEditor.Text = sOutPut;
