@@ -144,14 +144,7 @@ namespace TextBoxEditorControl
         {
             if (interceptTabKey)
             {
-                if (forward)
-                {
-                    ShowModifyNumber();
-                }
-                else
-                {
-                    ShowModifyNumber();
-                }
+                ShowModifyNumber();
 
                 return false;
             }
