@@ -12,10 +12,10 @@ namespace TextBoxEditorControl
         public TextBoxEditor()
         {
             InitializeComponent();
-            txtBoxEditor.TextChanged += new EventHandler(TextBoxEditor_TextChanged);
+            txtBoxEditor.TextChanged += new EventHandler(txtBoxEditor_TextChanged);
         }
 
-        private void TextBoxEditor_TextChanged(object sender, EventArgs e)
+        private void txtBoxEditor_TextChanged(object sender, EventArgs e)
         {
             // Re-raises the inner box's change with this control as sender.
             if (TextChanged != null) TextChanged(this, e);
