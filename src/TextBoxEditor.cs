@@ -83,7 +83,7 @@ namespace TextBoxEditorControl
             }
         }
 
-        public event EventHandler TextChanged;
+        public new event EventHandler TextChanged;
 
         #region Event
         private void txtBoxEditor_KeyDown(object sender, KeyEventArgs e)
